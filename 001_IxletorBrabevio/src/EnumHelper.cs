@@ -9,7 +9,7 @@ namespace Ixletor.Brabevio
         /// Parses an enum member name through Newtonsoft's StringEnumConverter, so an unknown name
         /// throws instead of returning a default.
         /// </summary>
-        public static T ToEnum<T>(string value)
+        public static T ToEnum<T>(this string value)
         {
             JsonSerializerSettings options = new JsonSerializerSettings { Converters = { new StringEnumConverter() } };
             // The value is wrapped in quotes to form a JSON string literal; it is not escaped.

@@ -331,74 +331,74 @@ public static class FormsHelper
             if (m.Title.StartsWith(_stichwortBlutdruck))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BLOODPRESSURE
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BLOODPRESSUREEnum
                 });
             else if (m.Title.StartsWith(_stichwortBlutzucker))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BLOODSUGAR
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BLOODSUGAREnum
                 });
             else if (m.Title.StartsWith(_stichwortKörpergröße))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BODYHEIGHT
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BODYHEIGHTEnum
                 });
             else if (m.Title.StartsWith(_stichwortBmi))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BMI
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BODYMASSINDEXEnum
                 });
             else if (m.Title.StartsWith(_stichwortKörpertemp))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BODYTEMPERATURE
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BODYTEMPERATUREEnum
                 });
             else if (m.Title.StartsWith(_stichwortGewichtskontrolle))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.WEIGHT
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BODYWEIGHTEnum
                 });
             else if (m.Title.StartsWith(_stichwortAtemfrequenz))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.BREATHINGFREQUENCY
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.BREATHINGFREQUENCYEnum
                 });
             else if (m.Title.StartsWith(_stichwortEnergie))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.ENERGY
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.ENERGYCONSUMPTIONEnum
                 });
             else if (m.Title.StartsWith(_stichwortSauerstoff))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.OXYGENSATURATION
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.OXYGENSATURATIONEnum
                 });
             else if (m.Title.StartsWith(_stichwortPuls))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.VITAL,
-                    Vital = MeasureFormsInner.VitalEnum.PULSE
+                    Type = MeasureFormsInner.TypeEnum.VITALEnum,
+                    Vital = MeasureFormsInner.VitalEnum.PULSEEnum
                 });
             else if (m.Title.StartsWith(_stichwortFlüssigkeitszufuhr))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.INPUTANDOUTPUT,
+                    Type = MeasureFormsInner.TypeEnum.FLUIDINTAKEEnum,
                     CategoryId = "1000",
                     Amount = 0
                 });
             else if (m.Title.StartsWith(_stichwortFlüssigkeitsausfuhr))
                 m.Forms.Add(new()
                 {
-                    Type = MeasureFormsInner.TypeEnum.KEMIDIURESE,
+                    Type = MeasureFormsInner.TypeEnum.FLUIDOUTPUTEnum,
                     CategoryId = "",
                     Amount = 0
                 });

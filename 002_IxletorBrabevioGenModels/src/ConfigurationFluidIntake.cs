@@ -1,0 +1,24 @@
+using System.Runtime.Serialization;
+using System.Collections.Generic;
+
+namespace Ixletor.Brabevio.Gen.Models
+{
+    /// <summary>
+    /// Konfiguration der Einfuhr
+    /// </summary>
+    [DataContract]
+    public class ConfigurationFluidIntake
+    {
+        /// <summary>
+        /// Gets or Sets IsEnabled
+        /// </summary>
+        [DataMember(Name="isEnabled", EmitDefaultValue=true)]
+        public bool IsEnabled { get; set; }
+
+        /// <summary>
+        /// Gets or Sets Categories
+        /// </summary>
+        [DataMember(Name="categories", EmitDefaultValue=false)]
+        public List<ConfigurationCareReportCategoriesInner> Categories { get; set; }
+    }
+}
