@@ -1,0 +1,21 @@
+-- Stand-in for Microsoft SQL Server: the host database's tables (SQLite), as far as the back end
+-- reads and writes them. New tblDFN and tblBericht rows take PflegerID from the session context.
+CREATE TABLE IF NOT EXISTS tblPfleger (PflegerID INTEGER PRIMARY KEY AUTOINCREMENT, Vorname TEXT, Nachname TEXT,
+    Benutzername TEXT, Status INTEGER NOT NULL DEFAULT 1) STRICT;
+CREATE TABLE IF NOT EXISTS tblStation (StationID INTEGER PRIMARY KEY AUTOINCREMENT, Station TEXT NOT NULL UNIQUE) STRICT;
+CREATE TABLE IF NOT EXISTS tblSenior (SeniorID INTEGER PRIMARY KEY AUTOINCREMENT, Nachname TEXT, Vorname TEXT) STRICT;
+CREATE TABLE IF NOT EXISTS tblSenior1 (SeniorID INTEGER PRIMARY KEY, Geburtsdatum TEXT, Geschlecht TEXT) STRICT;
+-- Occupancy behind fnTdSeniorBelegung(date): who lives on which station and room from Von to Bis.
+CREATE TABLE IF NOT EXISTS tblSeniorBelegung (BelegungID INTEGER PRIMARY KEY AUTOINCREMENT, SeniorID INTEGER NOT NULL,
+    Station TEXT NOT NULL, Zimmer TEXT, Von TEXT NOT NULL, Bis TEXT) STRICT;
+CREATE TABLE IF NOT EXISTS tblSeniorMedikament2 (SeniorMedikamentID INTEGER PRIMARY KEY AUTOINCREMENT, SeniorID INTEGER NOT NULL,
+    Medikament TEXT, Einheit TEXT, Verabreichungsart TEXT, BedarfMedi INTEGER NOT NULL DEFAULT 0,
+    Mo TEXT, Mi TEXT, Ab TEXT, Na TEXT, Intervall TEXT, Indikation TEXT, Beginn TEXT, Ende TEXT) STRICT;
+CREATE TABLE IF NOT EXISTS tblMaßnahme (MaßnahmeID INTEGER PRIMARY KEY AUTOINCREMENT, Beschreibung TEXT) STRICT;
+CREATE TABLE IF NOT EXISTS tblMaßnahmeAuftrag (MaßnAuftragID INTEGER PRIMARY KEY AUTOINCREMENT, SeniorID INTEGER, MaßnahmeID INTEGER) STRICT;
+CREATE TABLE IF NOT EXISTS tblDFN (DFNID INTEGER PRIMARY KEY AUTOINCREMENT, SeniorID INTEGER NOT NULL, MaßnAuftragID INTEGER,
+    PflegerID INTEGER DEFAULT (SESSION_CONTEXT('PflegerId')), ATL INTEGER, Datum TEXT, ErledigtAm TEXT, benZeit INTEGER,
+    Beschreibung TEXT, Bemerkung TEXT, Status INTEGER NOT NULL DEFAULT 1, KISCode TEXT) STRICT;
+CREATE TABLE IF NOT EXISTS tblBericht (BerichtID INTEGER PRIMARY KEY AUTOINCREMENT, SeniorID INTEGER NOT NULL,
+    PflegerID INTEGER DEFAULT (SESSION_CONTEXT('PflegerId')), ATL INTEGER, Datum TEXT, Stichwort TEXT, Bericht TEXT,
+    Status INTEGER NOT NULL DEFAULT 1, DFNID INTEGER) STRICT;
