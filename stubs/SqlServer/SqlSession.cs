@@ -119,7 +119,7 @@ public sealed class SqlSession : IDisposable
     /// Rewrites the T-SQL forms the back end sends into SQLite's; string literals stay as they
     /// are, but for the date literal 'yyyymmdd'.
     /// </summary>
-    public static string Rewrite(string sql)
+    private static string Rewrite(string sql)
     {
         var literals = new List<string>();
         var code = Literal.Replace(sql, m =>

@@ -17,11 +17,7 @@ public sealed class TdsWriter
 
     public byte[] ToArray() => buffer.ToArray();
 
-    public TdsWriter Bytes(params byte[] bytes)
-    {
-        writer.Write(bytes);
-        return this;
-    }
+    public void Bytes(params byte[] bytes) => writer.Write(bytes);
 
     private void BVarChar(string text)
     {
