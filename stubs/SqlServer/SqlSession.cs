@@ -82,7 +82,6 @@ public sealed class SqlSession : IDisposable
         {
             reply = new TdsWriter();
             reply.Error(ex.Message);
-            reply.Done(TdsWriter.DoneError, 0);
         }
         return reply.ToArray();
     }

@@ -127,7 +127,6 @@ public sealed class TdsServer : IDisposable
                 catch (Exception ex) when (ex is NotSupportedException or EndOfStreamException)
                 {
                     reply.Error(ex.Message);
-                    reply.Done(TdsWriter.DoneError, 0);
                     return reply.ToArray();
                 }
             case 0x06:
@@ -135,7 +134,6 @@ public sealed class TdsServer : IDisposable
                 return reply.ToArray();
             default:
                 reply.Error($"message type 0x{type:X2} not supported");
-                reply.Done(TdsWriter.DoneError, 0);
                 return reply.ToArray();
         }
     }

@@ -58,18 +58,20 @@ public sealed class TdsWriter
         writer.Write(rows);
     }
 
-    public void Error(string message, int number = 50000)
+    /// <summary>ERROR, then the DONE that ends the failed batch.</summary>
+    public void Error(string message)
     {
         const string server = "SqlServerStandIn";
         writer.Write((byte)0xAA);
         writer.Write((ushort)(14 + 2 * message.Length + 2 * server.Length));
-        writer.Write(number);
+        writer.Write(50000);
         writer.Write((byte)1);
         writer.Write((byte)16);
         UsVarChar(message);
         BVarChar(server);
         BVarChar(string.Empty);
         writer.Write(1);
+        Done(DoneError, 0);
     }
 
     /// <summary>
