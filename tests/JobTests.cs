@@ -169,7 +169,7 @@ public class JobTests : ServiceTest
     public async Task Access_needs_a_token_for_a_known_tenant()
     {
         Assert.Equal(HttpStatusCode.Unauthorized, (await Send(HttpMethod.Get, "/v1/config", null)).StatusCode);
-        Assert.Equal(HttpStatusCode.Forbidden, (await Send(HttpMethod.Get, "/v1/config", Token("other"))).StatusCode);
+        Assert.Equal(HttpStatusCode.Forbidden, (await Send(HttpMethod.Get, "/v1/config", Token("r_other"))).StatusCode);
         Assert.Equal(HttpStatusCode.OK, (await Send(HttpMethod.Get, "/v1/config", Token(sub: null))).StatusCode);
         Assert.Equal(HttpStatusCode.Forbidden, (await Send(HttpMethod.Post, "/v1/events", Token(sub: null), new { type = "INFORMATION" })).StatusCode);
         var unknown = await Send(HttpMethod.Get, "/v1/users", Token("r_db_unknown"));

@@ -39,7 +39,7 @@ public abstract class ServiceTest : IDisposable
             ["Authentication:Schemes:Bearer:ValidIssuer"] = "test",
             ["Authentication:Schemes:Bearer:ValidAudiences:0"] = "r_db_demo",
             ["Authentication:Schemes:Bearer:ValidAudiences:1"] = "r_db_unknown",
-            ["Authentication:Schemes:Bearer:ValidAudiences:2"] = "other",
+            ["Authentication:Schemes:Bearer:ValidAudiences:2"] = "r_other",
             ["Authentication:Schemes:Bearer:SigningKeys:0:Issuer"] = "test",
             ["Authentication:Schemes:Bearer:SigningKeys:0:Value"] = Convert.ToBase64String(Key),
         };
