@@ -115,6 +115,18 @@ public class HelperRuleTests
     }
 
     [Fact]
+    public void Equal_models_with_separate_lists_hash_alike()
+    {
+        MeasureFormsInner Form() => new() { BodyRegionIds = ["arm"], DosagePlan = [new() { Above = 100, Amount = 2 }] };
+        Resident Person() => new() { Id = "1", Contacts = [new() { Id = "c" }], Characteristics = ["blind"], MedicalDevices = ["Rollator"] };
+
+        Assert.Single(new HashSet<MeasureFormsInner> { Form(), Form() });
+        Assert.Single(new HashSet<MeasureFormsInnerAnyOf1> { new() { BodyRegionIds = ["arm"] }, new() { BodyRegionIds = ["arm"] } });
+        Assert.Single(new HashSet<MeasureFormsInnerAnyOf10> { new() { DosagePlan = [new() { Amount = 2 }] }, new() { DosagePlan = [new() { Amount = 2 }] } });
+        Assert.Single(new HashSet<Resident> { Person(), Person() });
+    }
+
+    [Fact]
     public void Measures_get_the_input_form_of_their_title()
     {
         var measures = new[] { "Gewichtskontrolle", "Flüssigkeitszufuhr", "Flüssigkeitsausfuhr", "Lagern" }

@@ -393,7 +393,7 @@ namespace Ixletor.Brabevio.Gen.Models
                     // not by casting.
                     hashCode = (hashCode * 59) + Type.GetHashCode();
                     if (BodyRegionIds != null)
-                        hashCode = (hashCode * 59) + BodyRegionIds.GetHashCode();
+                        hashCode = (hashCode * 59) + BodyRegionIds.Aggregate(41, (listHash, item) => (listHash * 59) + (item == null ? 0 : item.GetHashCode()));
                     if (CategoryId != null)
                         hashCode = (hashCode * 59) + CategoryId.GetHashCode();
                     if (Amount != null)
@@ -410,7 +410,7 @@ namespace Ixletor.Brabevio.Gen.Models
                     if (MedicationUnit != null)
                         hashCode = (hashCode * 59) + MedicationUnit.GetHashCode();
                     if (DosagePlan != null)
-                        hashCode = (hashCode * 59) + DosagePlan.GetHashCode();
+                        hashCode = (hashCode * 59) + DosagePlan.Aggregate(41, (listHash, item) => (listHash * 59) + (item == null ? 0 : item.GetHashCode()));
                     if (WoundId != null)
                         hashCode = (hashCode * 59) + WoundId.GetHashCode();
                 return hashCode;

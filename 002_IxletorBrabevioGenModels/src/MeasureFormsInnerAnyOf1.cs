@@ -125,7 +125,7 @@ namespace Ixletor.Brabevio.Gen.Models
                 int hashCode = 41;
                     hashCode = (hashCode * 59) + Type.GetHashCode();
                     if (BodyRegionIds != null)
-                        hashCode = (hashCode * 59) + BodyRegionIds.GetHashCode();
+                        hashCode = (hashCode * 59) + BodyRegionIds.Aggregate(41, (listHash, item) => (listHash * 59) + (item == null ? 0 : item.GetHashCode()));
                 return hashCode;
             }
         }

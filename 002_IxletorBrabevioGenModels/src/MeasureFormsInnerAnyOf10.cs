@@ -186,7 +186,7 @@ namespace Ixletor.Brabevio.Gen.Models
                     if (MedicationUnit != null)
                         hashCode = (hashCode * 59) + MedicationUnit.GetHashCode();
                     if (DosagePlan != null)
-                        hashCode = (hashCode * 59) + DosagePlan.GetHashCode();
+                        hashCode = (hashCode * 59) + DosagePlan.Aggregate(41, (listHash, item) => (listHash * 59) + (item == null ? 0 : item.GetHashCode()));
                 return hashCode;
             }
         }

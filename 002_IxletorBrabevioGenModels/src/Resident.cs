@@ -300,11 +300,11 @@ namespace Ixletor.Brabevio.Gen.Models
                 if (Birthdate != null)
                     hash = hash * 59 + Birthdate.GetHashCode();
                 if (Contacts != null)
-                    hash = hash * 59 + Contacts.GetHashCode();
+                    hash = hash * 59 + Contacts.Aggregate(41, (listHash, item) => listHash * 59 + (item == null ? 0 : item.GetHashCode()));
                 if (Characteristics != null)
-                    hash = hash * 59 + Characteristics.GetHashCode();
+                    hash = hash * 59 + Characteristics.Aggregate(41, (listHash, item) => listHash * 59 + (item == null ? 0 : item.GetHashCode()));
                 if (MedicalDevices != null)
-                    hash = hash * 59 + MedicalDevices.GetHashCode();
+                    hash = hash * 59 + MedicalDevices.Aggregate(41, (listHash, item) => listHash * 59 + (item == null ? 0 : item.GetHashCode()));
                 return hash;
             }
         }
