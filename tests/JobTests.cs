@@ -63,6 +63,7 @@ public class JobTests : ServiceTest
         Assert.Equal(("1900-01-01", "OTHER"), ((string)residents[1]!["birthdate"]!, (string)residents[1]!["gender"]!));
         var secondPage = await Get("/v1/residents?areaId=A&limit=1&page=1");
         Assert.Equal(karl.ToString(), (string)secondPage.Single()["id"]!);
+        Assert.Equal(karl.ToString(), (string)(await Get($"/v1/residents?areaId=A&residentIds={karl}")).Single()["id"]!);
     }
 
     [Fact]
@@ -92,6 +93,7 @@ public class JobTests : ServiceTest
         Assert.Equal(running.ToString(), (string)medication["id"]!);
         Assert.Equal("D Ibuprofen [Tbl oral]", (string)medication["name"]!);
         Assert.Equal("Mo: 1 Mi: 0 Ab: 1 Na: 0 täglich [Schmerzen]", (string)medication["comment"]!);
+        Assert.Equal((GermanToUtc(DateTime.Today.AddDays(-5)), GermanToUtc(DateTime.Today.AddDays(5))), ((DateTime)medication["start"]!, (DateTime)medication["end"]!));
         Assert.Single(await Get($"/v1/residents/{resident}/medications?from={DateTime.Today.AddDays(-4):yyyy-MM-dd}"), m => (string)m["name"]! == "E Alt [Tbl oral]");
     }
 
@@ -99,7 +101,8 @@ public class JobTests : ServiceTest
     public async Task Events_are_care_reports_and_documented_measures()
     {
         var resident = Resident();
-        var report = Insert("INSERT tblBericht (SeniorID, PflegerID, ATL, Datum, Stichwort, Bericht, Status) VALUES (@resident, 4, 0, @now, N'Pflege', N'Gut geschlafen', 1)", new { resident, now = DateTime.Now });
+        var at = DateTime.Today.AddHours(9);
+        var report = Insert("INSERT tblBericht (SeniorID, PflegerID, ATL, Datum, Stichwort, Bericht, Status) VALUES (@resident, 4, 0, @at, N'Pflege', N'Gut geschlafen', 1)", new { resident, at });
         Insert("INSERT tblBericht (SeniorID, ATL, Datum, Stichwort, Bericht, Status) VALUES (@resident, 0, @now, N'Pflege', N'gelöscht', 0)", new { resident, now = DateTime.Now });
         var vital = Dfn(resident, "Blutdruck messen; ", "120/80", 1);
         Dfn(resident, "Körpertemperatur messen", "36,5 °C", 3);
@@ -109,6 +112,7 @@ public class JobTests : ServiceTest
 
         Assert.Equal([(report | 1L << 31).ToString(), vital.ToString()], events.Select(e => (string)e["id"]!));
         Assert.Equal(("CARE_REPORT", "Gut geschlafen", "4"), ((string)events[0]!["forms"]![0]!["type"]!, (string)events[0]!["forms"]![0]!["text"]!, (string)events[0]!["createdBy"]!));
+        Assert.Equal(GermanToUtc(at), (DateTime)events[0]!["createdAt"]!);
         var form = events[1]!["forms"]!.Single();
         Assert.Equal(("VITAL", "BLOOD_PRESSURE", 120m, 80m, "120/80"), ((string)form["type"]!, (string)form["vital"]!["type"]!, (decimal)form["vital"]!["systolic"]!, (decimal)form["vital"]!["diastolic"]!, (string)form["comment"]!));
     }
@@ -119,7 +123,7 @@ public class JobTests : ServiceTest
         var resident = Resident();
         var measure = Insert("INSERT tblMaßnahme (Beschreibung) VALUES (N'<p>Blutdruck messen</p><p>im Sitzen &amp; in Ruhe</p>')");
         var order = Insert("INSERT tblMaßnahmeAuftrag (SeniorID, MaßnahmeID) VALUES (@resident, @measure)", new { resident, measure });
-        var now = DateTime.Now;
+        var now = DateTime.Today.AddHours(9);
         var todo = Dfn(resident, "Blutdruck messen", null, 3, now, order);
         var done = Dfn(resident, "Lagern", "ok", 1, now.AddMinutes(-1));
         var refused = Dfn(resident, "Lagern", null, 1 | 2 | 128, now.AddMinutes(-2));
@@ -131,6 +135,7 @@ public class JobTests : ServiceTest
         Assert.Equal([(todo, "TODO"), (done, "DONE"), (refused, "NONCOMPLIANCE"), (check, "CHECK_REQUIRED")],
             measures.Select(m => (long.Parse((string)m["id"]!), (string)m["status"]!)));
         Assert.Equal("Blutdruck messen\nim Sitzen & in Ruhe", (string)measures[0]!["description"]!);
+        Assert.Equal(GermanToUtc(now), (DateTime)measures[0]!["dueAt"]!);
         Assert.Equal("""[{"type":"VITAL","vital":"BLOOD_PRESSURE"}]""", measures[0]!["forms"]!.ToString(Newtonsoft.Json.Formatting.None));
         Assert.Empty(measures[1]!["forms"]!);
     }
@@ -139,16 +144,19 @@ public class JobTests : ServiceTest
     public async Task Posted_vital_comes_back_as_an_event()
     {
         var resident = Resident();
+        var at = DateTime.Today.AddHours(9);
 
         await Post(new
         {
             type = "INFORMATION",
             residentId = resident.ToString(),
-            createdAt = DateTime.Now,
+            createdAt = at,
             forms = new object[] { new { type = "VITAL", vital = new { type = "BLOOD_PRESSURE", systolic = 120, diastolic = 80 } } },
         });
 
-        var form = (await Get($"/v1/events?residentIds={resident}&forms=Massnahme")).Single()["forms"]!.Single();
+        var posted = (await Get($"/v1/events?residentIds={resident}&forms=Massnahme")).Single();
+        var form = posted["forms"]!.Single();
+        Assert.Equal(GermanToUtc(at), (DateTime)posted["createdAt"]!);
         Assert.Equal((120m, 80m), ((decimal)form["vital"]!["systolic"]!, (decimal)form["vital"]!["diastolic"]!));
         Assert.Equal(7L, (long)Rows("SELECT PflegerID FROM tblDFN").Single().PflegerID);
     }

@@ -60,6 +60,10 @@ public abstract class ServiceTest : IDisposable
         });
     }
 
+    /// <summary>A German local time, as the host database keeps it, in UTC.</summary>
+    protected static DateTime GermanToUtc(DateTime local) =>
+        TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(local, DateTimeKind.Unspecified), TimeZoneInfo.FindSystemTimeZoneById("Europe/Berlin"));
+
     protected Task<HttpResponseMessage> Send(HttpMethod method, string url, string? token, object? body = null)
     {
         var client = factory.CreateClient();

@@ -27,7 +27,7 @@ public class WorkflowRuleTests : ServiceTest
         var output = Dfn(resident, "Flüssigkeitsausfuhr", "300 ml", 1);
         Dfn(resident, "Puls messen", "70 bpm", 1);
 
-        var events = await Get($"/v1/events?residentIds={resident}&forms=FluidMenge");
+        var events = await Get($"/v1/events?residentIds={resident}&forms=FluidMenge&forms=FluidArt");
 
         Assert.Equal([output.ToString(), intake.ToString()], events.Select(e => (string)e["id"]!));
         Assert.Equal(("FLUID_INTAKE", 250m, "1000"), ((string)events[1]!["forms"]![0]!["type"]!, (decimal)events[1]!["forms"]![0]!["amount"]!, (string)events[1]!["forms"]![0]!["categoryId"]!));
@@ -50,7 +50,7 @@ public class WorkflowRuleTests : ServiceTest
         await Post(Information(measure.ToString(), "neu"));
 
         var dfns = Rows("SELECT DFNID, Beschreibung, Bemerkung FROM tblDFN ORDER BY DFNID");
-        Assert.Equal([("Lagern", "neu"), ("mobile Dokumentation", "kurz"), ("mobile Dokumentation", null)], dfns.Select(d => ((string)d.Beschreibung, (string?)d.Bemerkung)));
+        Assert.Equal([("Lagern", "neu"), ("mobile Dokumentation", "kurz"), ("mobile Dokumentation", "")], dfns.Select(d => ((string)d.Beschreibung, (string?)d.Bemerkung)));
         var report = Rows("SELECT DFNID, Bericht, Stichwort FROM tblBericht").Single();
         Assert.Equal(((long)dfns[2].DFNID, longText), ((long)report.DFNID, (string)report.Bericht));
 
@@ -64,14 +64,14 @@ public class WorkflowRuleTests : ServiceTest
     public async Task Postponed_measure_is_closed_and_copied_to_the_new_date()
     {
         var resident = Resident();
-        var measure = Dfn(resident, "Lagern", null, 1 | 2 | 256);
+        var measure = Dfn(resident, "Lagern", null, 1 | 2 | 4 | 256);
         var postponedTo = DateTime.Today.AddDays(1).AddHours(8);
 
         await Post(new { type = "TASK_POSTPONED", residentId = resident.ToString(), measureId = measure.ToString(), createdAt = DateTime.Now, postponedTo, careReport = new { text = "später" } });
 
         var rows = Rows("SELECT Status, Bemerkung, PflegerID, Datum FROM tblDFN ORDER BY DFNID");
         Assert.Equal((129L, $"auf {postponedTo:dd.MM.yyyy} versch."), ((long)rows[0].Status, (string)rows[0].Bemerkung));
-        Assert.Equal((67L, null, postponedTo), ((long)rows[1].Status, (long?)rows[1].PflegerID, DateTime.Parse((string)rows[1].Datum)));
+        Assert.Equal((71L, null, postponedTo), ((long)rows[1].Status, (long?)rows[1].PflegerID, DateTime.Parse((string)rows[1].Datum)));
         Assert.Equal("später", (string)Rows("SELECT Bericht FROM tblBericht WHERE DFNID = @measure", new { measure }).Single().Bericht);
     }
 
@@ -87,16 +87,32 @@ public class WorkflowRuleTests : ServiceTest
     }
 
     [Fact]
-    public async Task A_failing_statement_comes_back_as_bad_request()
+    public async Task A_failing_statement_comes_back_as_bad_request_without_details()
     {
-        var response = await Send(HttpMethod.Post, "/v1/events", Token(), new
+        var resident = Resident();
+        var measure = Dfn(resident, "Lagern", null, 3).ToString();
+        var longText = new string('x', 31);
+        async Task Fails(HttpMethod method, string url, object? body = null)
+        {
+            var response = await Send(method, url, Token(), body);
+            Assert.Equal((HttpStatusCode.BadRequest, "request failed, see the service log!"), (response.StatusCode, await response.Content.ReadAsStringAsync()));
+        }
+
+        await Fails(HttpMethod.Post, "/v1/events", new
         {
             type = "INFORMATION", residentId = "x1", createdAt = DateTime.Now,
             forms = new object[] { new { type = "FILL_IN_EDITOR", text = "kurz" } },
         });
-
-        Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-        Assert.Contains("SqlException", await response.Content.ReadAsStringAsync());
+        Rows("DROP TABLE tblBericht");
+        await Fails(HttpMethod.Get, $"/v1/events?residentIds={resident}&forms=Bericht");
+        await Fails(HttpMethod.Post, "/v1/events", new { type = "TASK_DONE", residentId = resident.ToString(), measureId = measure, createdAt = DateTime.Now, forms = new object[] { new { type = "FILL_IN_EDITOR", text = longText } } });
+        await Fails(HttpMethod.Post, "/v1/events", new { type = "TASK_DONE", residentId = resident.ToString(), measureId = measure, createdAt = DateTime.Now, careReport = new { text = longText } });
+        await Fails(HttpMethod.Post, "/v1/events", new { type = "TASK_POSTPONED", residentId = resident.ToString(), measureId = measure, createdAt = DateTime.Now, postponedTo = DateTime.Today.AddDays(1), careReport = new { text = "später" } });
+        Rows("DROP TABLE tblDFN");
+        await Fails(HttpMethod.Get, $"/v1/events?residentIds={resident}&forms=Massnahme");
+        await Fails(HttpMethod.Get, $"/v1/measures?residentIds={resident}");
+        Rows("DROP TABLE tblSeniorMedikament2");
+        await Fails(HttpMethod.Get, $"/v1/residents/{resident}/medications");
     }
 
     [Fact]

@@ -39,13 +39,13 @@ namespace Ixletor.Brabevio.Controllers
         {
             // Every requested form name is converted up front. With an empty forms list the loop
             // never runs and the response is an empty list, even though residentIds and dates are
-            // given.
-            EventFormsInner.TypeEnum[] iForms = forms.Select(x => x.ToEnum<EventFormsInner.TypeEnum>()).ToArray();
+            // given. A form named twice, or FluidMenge beside FluidArt, is read once.
+            EventFormsInner.TypeEnum[] iForms = forms.Select(x => x.ToEnum<EventFormsInner.TypeEnum>())
+                .DistinctBy(x => x == EventFormsInner.TypeEnum.FluidArt ? EventFormsInner.TypeEnum.FluidMenge : x).ToArray();
 
             var resultEvents = new List<Event>();
             // Each form triggers its own query with the same paging, so each form contributes up
-            // to limit rows. FluidMenge and FluidArt both run the fluid query, which means asking
-            // for both returns the same rows twice.
+            // to limit rows. FluidMenge and FluidArt both run the fluid query.
             foreach (EventFormsInner.TypeEnum form in iForms)
             {
                 IActionResult result;
@@ -156,9 +156,9 @@ namespace Ixletor.Brabevio.Controllers
                 catch (Exception ex)
                 {
                     logger.LogError(ex, nameof(GetBerichte));
-                    // The exception object itself is returned as the 400 body, and the caller in
-                    // V1EventsGet passes it on as it is.
-                    return BadRequest(ex);
+                    // The exception is only logged; the 400 body says no more than that the
+                    // request failed, and the caller in V1EventsGet passes it on as it is.
+                    return BadRequest("request failed, see the service log!");
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace Ixletor.Brabevio.Controllers
                     // tblDFN
                     string sql =
 @"SELECT DFNID AS Id, SeniorID AS ResidentId, PflegerID as CreatedBy,
-		ErledigtAm AS CreatedAt2, Beschreibung AS Stichwort, Bemerkung AS [Text], 
+		coalesce(ErledigtAm, Datum) AS CreatedAt2, Beschreibung AS Stichwort, Bemerkung AS [Text], 
 		dbo.fntdChar2Dec([Bemerkung],1) AS Wert1, 
 		dbo.fntdChar2Dec([Bemerkung],2) AS Wert2, dbo.fntdChar2Dec([Bemerkung],3) AS Wert3
 	FROM tblDFN
@@ -232,7 +232,7 @@ namespace Ixletor.Brabevio.Controllers
                 catch (Exception ex)
                 {
                     logger.LogError(ex, nameof(GetDfns));
-                    return BadRequest(ex);
+                    return BadRequest("request failed, see the service log!");
                 }
             }
         }

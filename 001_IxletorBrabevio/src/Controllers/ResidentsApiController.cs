@@ -51,12 +51,12 @@ namespace Ixletor.Brabevio.Controllers
             FROM tblSenior s 
             INNER JOIN fnTdSeniorBelegung(GetDate()) sb on s.SeniorID = sb.SeniorID
             LEFT JOIN tblSenior1 s1 on s.SeniorId = s1.SeniorId
-            WHERE sb.Station = @Station
+            WHERE sb.Station = @Station AND (@ResidentCount = 0 OR s.SeniorID IN @SeniorIds)
             GROUP BY s.SeniorID, s.Nachname, s.Vorname, sb.Station, s1.Geburtsdatum, s1.Geschlecht
             ORDER BY s.SeniorID
             OFFSET @Offset ROWS FETCH NEXT @Limit ROWS ONLY";
 
-            var residents = await cn.QueryAsync<ResidentDapper>(query, new { Station = areaId, Offset = (long)(page.GetValueOrDefault() * limit.GetValueOrDefault(1000)), Limit = (long)limit.GetValueOrDefault(1000) });
+            var residents = await cn.QueryAsync<ResidentDapper>(query, new { Station = areaId, ResidentCount = residentIds.Count, SeniorIds = residentIds, Offset = (long)(page.GetValueOrDefault() * limit.GetValueOrDefault(1000)), Limit = (long)limit.GetValueOrDefault(1000) });
 
             return Ok(residents);
         }
@@ -152,7 +152,7 @@ namespace Ixletor.Brabevio.Controllers
             catch (Exception ex)
             {
                 logger.LogError(ex, "V1ResidentsResidentIdMedicationsGet");
-                return BadRequest(ex);
+                return BadRequest("request failed, see the service log!");
             }
         }
 

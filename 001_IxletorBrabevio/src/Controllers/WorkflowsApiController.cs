@@ -140,7 +140,7 @@ OFFSET { (page ?? 0) * (limit ?? 1000)} ROWS FETCH NEXT { limit ?? 1000} ROWS ON
             catch (Exception ex)
             {
                 logger.LogError(ex, "V1MeasuresGet");
-                return BadRequest(ex);
+                return BadRequest("request failed, see the service log!");
             }
         }
 
@@ -172,7 +172,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
             catch (Exception ex)
             {
                 logger.LogError(ex, "V1EventsPostMeasureInsertBericht");
-                return BadRequest(ex);
+                return BadRequest("request failed, see the service log!");
             }
 
             return Ok();
@@ -184,7 +184,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
         /// is read in the same batch, so both statements must stay together.
         /// </summary>
         private const string SqlInsertDfnInsertBericht =
-@"INSERT tblDFN (SeniorID, Datum, Beschreibung, Status) VALUES (@SeniorId, @Datum, @Stichwort, 1);
+@"INSERT tblDFN (SeniorID, Datum, Beschreibung, Bemerkung, Status) VALUES (@SeniorId, @Datum, @Stichwort, @Bemerkung, 1);
 INSERT tblBericht (SeniorID, ATL, Datum, Stichwort, Bericht, Status, DFNID) 
 VALUES (@SeniorId,0,@Datum,@Stichwort,@Bericht,1,(SELECT coalesce(SCOPE_IDENTITY(), @@Identity) AS DFNID));";
 
@@ -239,7 +239,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
                 catch (Exception ex)
                 {
                     logger.LogError(ex, "InsertForms");
-                    return BadRequest(ex);
+                    return BadRequest("request failed, see the service log!");
                 }
             }
 
@@ -275,15 +275,17 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
             catch (Exception ex)
             {
                 logger.LogError(ex, "V1EventsPostMeasureDone");
-                return BadRequest(ex);
+                return BadRequest("request failed, see the service log!");
             }
 
             // Forms run after the update so tblBericht rows copying ErledigtAm get the completion
-            // date; their result is ignored, so this method returns Ok even when they fail.
+            // date; when they fail, their result is returned and no care report is written.
             if (submitEvent.Forms != null && submitEvent.Forms.Count > 0)
             {
                 //ErledigtAm has to be there so separate inserts needed
-                await InsertForms(submitEvent);
+                var formsResult = await InsertForms(submitEvent);
+                if (formsResult is not OkResult)
+                    return formsResult;
             }
 
             if (submitEvent.CareReport != null)
@@ -291,7 +293,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
                 // When forms were sent, the care report is always written to tblBericht so it does
                 // not overwrite the Bemerkung the forms may have set.
                 var forceCareBericht = submitEvent.Forms != null && submitEvent.Forms.Count > 0;
-                await InsertMeasureCareReport(submitEvent, forceCareBericht);
+                return await InsertMeasureCareReport(submitEvent, forceCareBericht);
             }
 
             return Ok();
@@ -311,14 +313,14 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
             // the old measure.
             string bemerkung = $"auf {submitEvent.PostponedTo:dd.MM.yyyy} versch.";
 
-            // The old row is closed with Status 129 (bits 1 and 128, read as NONCOMPLIANCE) and a
-            // copy is created for the new date with bits in 24448 cleared and bits 1, 2 and 64
-            // set; the copy has no PflegerID.
-            var sql = @"UPDATE tblDFN SET [Status] = 129, Bemerkung = @Bemerkung, ErledigtAm = @ErledigtAm WHERE DFNID = @DfnId AND Status & 1 = 1;
---neuen DFN anlegen analog td45-Code mit Status & (~ tdcDFNND) | ((tdcDFNDoku Or tdcDFNAktiv Or tdcDFNVerschobenNach))
+            // A copy is created for the new date from the measure's own status, with bits in 24448
+            // cleared and bits 1, 2 and 64 set; the copy has no PflegerID. The old row is closed
+            // after that with Status 129 (bits 1 and 128, read as NONCOMPLIANCE).
+            var sql = @"--neuen DFN anlegen analog td45-Code mit Status & (~ tdcDFNND) | ((tdcDFNDoku Or tdcDFNAktiv Or tdcDFNVerschobenNach))
 INSERT INTO tblDFN (SeniorID, MaßnAuftragID, PflegerID, ATL, Datum, benZeit, Beschreibung, Status, KISCode) 
 SELECT SeniorID, MaßnAuftragID, NULL, ATL, @VerschobenNach, benZeit, Beschreibung, 
-    Status & (~24448) | (67), KISCode FROM tblDFN where DFNID = @DfnId;";
+    Status & (~24448) | (67), KISCode FROM tblDFN where DFNID = @DfnId;
+UPDATE tblDFN SET [Status] = 129, Bemerkung = @Bemerkung, ErledigtAm = @ErledigtAm WHERE DFNID = @DfnId AND Status & 1 = 1;";
 
             try
             {
@@ -333,14 +335,14 @@ SELECT SeniorID, MaßnAuftragID, NULL, ATL, @VerschobenNach, benZeit, Beschreibu
             catch (Exception ex)
             {
                 logger.LogError(ex, "V1EventsPostMeasurePostponed");
-                return BadRequest(ex);
+                return BadRequest("request failed, see the service log!");
             }
 
             if (submitEvent.CareReport != null)
             {
                 // A postponed measure's care report always becomes a tblBericht row, since the
                 // measure's Bemerkung now holds the postponement note.
-                await InsertMeasureCareReport(submitEvent, true);
+                return await InsertMeasureCareReport(submitEvent, true);
             }
 
             return Ok();

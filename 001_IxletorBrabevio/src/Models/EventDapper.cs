@@ -15,15 +15,16 @@ public class EventDapper : Event
     }
 
     /// <summary>
-    /// Reads the stored UTC time as German local time. The setter relies on the value's Kind: a
-    /// Local value is converted using the server's own zone, not the German one.
+    /// Reads the stored UTC time as German local time. The setter takes a value of unspecified
+    /// Kind, as the database gives it, as German local time; a Local or Utc value is converted
+    /// by its Kind.
     /// </summary>
     internal DateTime CreatedAt2
     {
         // Time zone id "W. Europe Standard Time" is a Windows id; hosts without that id throw
         // TimeZoneNotFoundException on every read.
         get { return TimeZoneInfo.ConvertTimeFromUtc(CreatedAt, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { CreatedAt = value.ToUniversalTime(); }
+        set { CreatedAt = value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.ToUniversalTime(); }
     }
 
     public required string Stichwort { get; set; }

@@ -19,7 +19,8 @@ public class MeasureDapper : Measure
         // Converts the stored UTC due time to German local time, so 10:00 UTC in summer reads as
         // 12:00.
         get { return TimeZoneInfo.ConvertTimeFromUtc(DueAt, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { DueAt = value.ToUniversalTime(); }
+        // A due time of unspecified Kind, as the database gives it, is German local time.
+        set { DueAt = value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.ToUniversalTime(); }
     }
 
     public decimal? Wert1 { get; set; }

@@ -17,16 +17,16 @@ public class MedicationDapper : Medication
 
     /// <summary>
     /// Null passes through unchanged in both directions; any other value is stored as UTC and read
-    /// back in German local time.
+    /// back in German local time. A value of unspecified Kind is set as German local time.
     /// </summary>
     internal DateTime? Start2
     {
         get { return Start == null ? null : TimeZoneInfo.ConvertTimeFromUtc(Start.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { Start = value == null ? null : value.Value.ToUniversalTime(); }
+        set { Start = value == null ? null : value.Value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.Value.ToUniversalTime(); }
     }
     internal DateTime? End2
     {
         get { return End == null ? null : TimeZoneInfo.ConvertTimeFromUtc(End.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { End = value == null ? null : value.Value.ToUniversalTime(); }
+        set { End = value == null ? null : value.Value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.Value.ToUniversalTime(); }
     }
 }
