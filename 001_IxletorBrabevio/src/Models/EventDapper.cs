@@ -24,7 +24,7 @@ public class EventDapper : Event
         // Time zone id "W. Europe Standard Time" is a Windows id; hosts without that id throw
         // TimeZoneNotFoundException on every read.
         get { return TimeZoneInfo.ConvertTimeFromUtc(CreatedAt, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { CreatedAt = value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.ToUniversalTime(); }
+        set { CreatedAt = value.GermanLocalToUtc(); }
     }
 
     public required string Stichwort { get; set; }

@@ -20,7 +20,7 @@ public class MeasureDapper : Measure
         // 12:00.
         get { return TimeZoneInfo.ConvertTimeFromUtc(DueAt, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
         // A due time of unspecified Kind, as the database gives it, is German local time.
-        set { DueAt = value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.ToUniversalTime(); }
+        set { DueAt = value.GermanLocalToUtc(); }
     }
 
     public decimal? Wert1 { get; set; }

@@ -22,11 +22,11 @@ public class MedicationDapper : Medication
     internal DateTime? Start2
     {
         get { return Start == null ? null : TimeZoneInfo.ConvertTimeFromUtc(Start.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { Start = value == null ? null : value.Value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.Value.ToUniversalTime(); }
+        set { Start = value == null ? null : value.Value.GermanLocalToUtc(); }
     }
     internal DateTime? End2
     {
         get { return End == null ? null : TimeZoneInfo.ConvertTimeFromUtc(End.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")); }
-        set { End = value == null ? null : value.Value.Kind == DateTimeKind.Unspecified ? TimeZoneInfo.ConvertTimeToUtc(value.Value, TimeZoneInfo.FindSystemTimeZoneById("W. Europe Standard Time")) : value.Value.ToUniversalTime(); }
+        set { End = value == null ? null : value.Value.GermanLocalToUtc(); }
     }
 }
