@@ -167,7 +167,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
 
             try
             {
-                var result = await cn.ExecuteAsync(sql, new { DfnId = submitEvent.MeasureId, Bericht = submitEvent.CareReport.Text });
+                await cn.ExecuteAsync(sql, new { DfnId = submitEvent.MeasureId, Bericht = submitEvent.CareReport.Text });
             }
             catch (Exception ex)
             {
@@ -226,7 +226,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
 
                 try
                 {
-                    var result = await cn.ExecuteAsync(sql, new
+                    await cn.ExecuteAsync(sql, new
                     {
                         DfnId = submitEvent.MeasureId,
                         SeniorId = submitEvent.ResidentId,
@@ -266,7 +266,7 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
 
             try
             {
-                var result = await cn.ExecuteAsync(sql, new
+                await cn.ExecuteAsync(sql, new
                 {
                     DfnId = submitEvent.MeasureId,
                     ErledigtAm = submitEvent.CreatedAt,
@@ -324,7 +324,7 @@ UPDATE tblDFN SET [Status] = 129, Bemerkung = @Bemerkung, ErledigtAm = @Erledigt
 
             try
             {
-                var result = await cn.ExecuteAsync(sql, new
+                await cn.ExecuteAsync(sql, new
                 {
                     DfnId = submitEvent.MeasureId,
                     Bemerkung = bemerkung,

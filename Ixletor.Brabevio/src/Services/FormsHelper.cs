@@ -151,8 +151,8 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BLOODPRESSURE,
-                    Systolic = Convert.ToDecimal(e.Wert1),
-                    Diastolic = Convert.ToDecimal(e.Wert2)
+                    Systolic = e.Wert1,
+                    Diastolic = e.Wert2
                 };
             }
             else
@@ -166,7 +166,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BLOODSUGAR,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -180,7 +180,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BODYHEIGHT,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -194,7 +194,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BMI,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -208,7 +208,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BODYTEMPERATURE,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -222,7 +222,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.WEIGHT,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -236,7 +236,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.BREATHINGFREQUENCY,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -250,7 +250,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.ENERGY,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -264,7 +264,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.OXYGENSATURATION,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -278,7 +278,7 @@ public static class FormsHelper
                 form.Vital = new()
                 {
                     Type = EventFormsInnerAnyOf10Vital.TypeEnum.PULSE,
-                    Value = Convert.ToDecimal(e.Wert1)
+                    Value = e.Wert1
                 };
             }
             else
@@ -291,7 +291,7 @@ public static class FormsHelper
             if (e.Wert1 != null)
             {
                 form.Type = EventFormsInner.TypeEnum.INPUTANDOUTPUT;
-                form.Amount = Convert.ToDecimal(e.Wert1);
+                form.Amount = e.Wert1;
                 form.CategoryId = "1000";
             }
             else
@@ -302,7 +302,7 @@ public static class FormsHelper
             if (e.Wert1 != null)
             {
                 form.Type = EventFormsInner.TypeEnum.KEMIDIURESE;
-                form.Amount = Convert.ToDecimal(e.Wert1);
+                form.Amount = e.Wert1;
                 form.CategoryId = "";
             }
             else
