@@ -8,7 +8,7 @@ namespace Ixletor.Brabevio
     public static class ClaimsHelper
     {
         public const string SubjectClaimType = "sub";
-        public const string PValueType = "pvalue";
+        public const string PValueClaimType = "pvalue";
 
         /// <summary>
         /// Extracts the UserId portion from the "sub" claim formatted as "{UserId}&{GeneratedId}&{ApiKey}".
@@ -30,7 +30,7 @@ namespace Ixletor.Brabevio
             // Only the first "pvalue" claim counts; a non-numeric value yields 0, and no claim
             // also yields 0.
             var claimValue = principal.Claims
-                .Where(x => x.Type == PValueType)
+                .Where(x => x.Type == PValueClaimType)
                 .Select(x => long.TryParse(x.Value, out var value) ? value : 0)
                 .FirstOrDefault();
 

@@ -51,7 +51,7 @@ namespace Ixletor.Brabevio.Authentication
             {
                 if (!context.User.HasClaim(c =>
                 {
-                    return c.Type == "sub";
+                    return c.Type == ClaimsHelper.SubjectClaimType;
                 }))
                 {
                     //reject

@@ -40,13 +40,13 @@ namespace Ixletor.Brabevio.Controllers
             // Every requested form name is converted up front. With an empty forms list the loop
             // never runs and the response is an empty list, even though residentIds and dates are
             // given. A form named twice, or FluidMenge beside FluidArt, is read once.
-            EventFormsInner.TypeEnum[] iForms = forms.Select(x => x.ToEnum<EventFormsInner.TypeEnum>())
+            EventFormsInner.TypeEnum[] formTypes = forms.Select(x => x.ToEnum<EventFormsInner.TypeEnum>())
                 .DistinctBy(x => x == EventFormsInner.TypeEnum.FluidArt ? EventFormsInner.TypeEnum.FluidMenge : x).ToArray();
 
             var resultEvents = new List<Event>();
             // Each form triggers its own query with the same paging, so each form contributes up
             // to limit rows. FluidMenge and FluidArt both run the fluid query.
-            foreach (EventFormsInner.TypeEnum form in iForms)
+            foreach (EventFormsInner.TypeEnum form in formTypes)
             {
                 IActionResult result;
                 switch (form)

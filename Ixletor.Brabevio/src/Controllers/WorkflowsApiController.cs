@@ -292,8 +292,8 @@ SELECT SeniorID, ATL, ErledigtAm, Beschreibung, @Bericht, 1, @DfnId FROM tblDFN 
             {
                 // When forms were sent, the care report is always written to tblBericht so it does
                 // not overwrite the Bemerkung the forms may have set.
-                var forceCareBericht = submitEvent.Forms != null && submitEvent.Forms.Count > 0;
-                return await InsertMeasureCareReport(submitEvent, forceCareBericht);
+                var forceCareReport = submitEvent.Forms != null && submitEvent.Forms.Count > 0;
+                return await InsertMeasureCareReport(submitEvent, forceCareReport);
             }
 
             return Ok();
